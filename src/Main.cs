@@ -533,7 +533,7 @@ namespace UHF_Reader
             }
             str.Flush();
             str.Close();
-            System.Diagnostics.Process.Start("notepad.exe", pathStr);
+            System.Diagnostics.Process.Start("notepad.exe", "\"" + pathStr + "\"");
         }
         #endregion
 
