@@ -10,7 +10,7 @@
  *   tag <EPC hex> <TID hex> <USER hex>        (one line a tag in the reader's field)
  * While connected, tag memory lives here: reads return it, writes change it. Bank 1 holds the
  * UII (PC word + EPC), bank 2 the TID, bank 3 USER. Inventory hands out the field's UIIs in turn;
- * the ...Single calls (the tag on the reader) take the tags in turn. The access password is not
+ * the ...Single calls (the tag on the reader) take the tags in turn too. The access password is not
  * checked (the tags have none set). Error codes: 1 not connected, 2 no such tag, 3 past the end
  * of the bank.
  */
@@ -71,12 +71,12 @@ static struct tag *find(const u8 *uii)
     return NULL;
 }
 
-/* The tag on the reader: the field's tags in turn. Its UII goes to uii, its length to uiiLen. */
-static struct tag *single(u8 *uii, u8 *uiiLen)
+/* The next tag of the field in turn after *next. Its UII goes to uii, its length to uiiLen. */
+static struct tag *take(int *next, u8 *uii, u8 *uiiLen)
 {
     if (nTags == 0)
         return NULL;
-    struct tag *t = &tags[singleNext++ % nTags];
+    struct tag *t = &tags[(*next)++ % nTags];
     memcpy(uii, t->bank[1], t->size[1]);
     *uiiLen = t->size[1];
     return t;
@@ -185,12 +185,7 @@ int Stop(void)
 
 int GetUii(u8 *uii, u8 *len)
 {
-    if (!connected || !inventory || nTags == 0)
-        return 0;
-    struct tag *t = &tags[invNext++ % nTags];
-    memcpy(uii, t->bank[1], t->size[1]);
-    *len = t->size[1];
-    return 1;
+    return connected && inventory && take(&invNext, uii, len) != NULL;
 }
 
 int ReadData(const u8 *pwd, const u8 *uii, u8 bank, u8 ptr, u8 len, u8 *data, u8 *dataLen, u8 *err)
@@ -206,7 +201,7 @@ int ReadDataSingle(const u8 *pwd, u8 bank, u8 ptr, u8 len, u8 *uii, u8 *uiiLen, 
     *uiiLen = 0;
     if (!connected)
         return fail(err, ERR_NOT_CONNECTED);
-    struct tag *t = single(uii, uiiLen);
+    struct tag *t = take(&singleNext, uii, uiiLen);
     return t ? read_bank(t, bank, ptr, len, data, dataLen, err) : fail(err, ERR_NO_TAG);
 }
 
@@ -223,7 +218,7 @@ int WriteDataSingle(const u8 *pwd, u8 bank, u8 ptr, u8 len, const u8 *data, u8 *
     *uiiLen = 0;
     if (!connected)
         return fail(err, ERR_NOT_CONNECTED);
-    struct tag *t = single(uii, uiiLen);
+    struct tag *t = take(&singleNext, uii, uiiLen);
     return t ? write_bank(t, bank, ptr, len, data, err) : fail(err, ERR_NO_TAG);
 }
 
@@ -246,7 +241,7 @@ int WriteEPC(const u8 *pwd, u8 len, const u8 *uii, const u8 *data, u8 *lenTid, u
 int WriteEPCSingle(const u8 *pwd, u8 len, u8 *uii, u8 *adrTid, const u8 *data, u8 *lenTid, u8 *lenUii)
 {
     u8 uiiLen;
-    return connected && write_epc(single(uii, &uiiLen), len, data, lenUii);
+    return connected && write_epc(take(&singleNext, uii, &uiiLen), len, data, lenUii);
 }
 
 int GetVersion(u8 *serialOut, u8 *versionOut)
