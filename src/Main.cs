@@ -101,7 +101,7 @@ namespace UHF_Reader
             }
             if (BtInventory.Text == "盘点标签")
             {
-                // The timer starts before the inventory command is sent. It is not turned off if
+                // The timer starts before the inventory command is sent, and stops again if
                 // Inventory fails.
                 timer1.Enabled = true;
                 // The Q list holds the values 0..15 in order, so the selected index is the Q value
@@ -123,6 +123,7 @@ namespace UHF_Reader
                 }
                 else
                 {
+                    timer1.Enabled = false;
                     AddToShow("盘点标签失败");
                     BtInventory.Text = "盘点标签";
                 }
@@ -162,8 +163,6 @@ namespace UHF_Reader
             }
             if (BtReadTid.Text == "读取TID")
             {
-                AddToShow("读取TID已开启");
-                timer1.Enabled = true;
                 // The UII buffer is 64 bytes wide. HexStringToBytes fills it from the UII text,
                 // and it is passed even when no tag is selected.
                 byte[] ptr = new byte[64];
@@ -194,6 +193,8 @@ namespace UHF_Reader
                 }
                 object obj = (object)para;
 
+                AddToShow("读取TID已开启");
+                timer1.Enabled = true;
                 BtReadTid.Text = "停止";
                 DemoPublic.LoopEnable = true;
                 DemoPublic.EPCThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(PublicFunction.ReadDataThread_Timer));
@@ -226,9 +227,6 @@ namespace UHF_Reader
             }
             if (BtReadUser.Text == "读取USER")
             {
-                AddToShow("读取USER已开启");
-                timer1.Enabled = true;
-
                 byte[] ptr = new byte[64];
 
                 DemoPublic.Para para = new DemoPublic.Para();
@@ -252,6 +250,8 @@ namespace UHF_Reader
                     para.withuii = false;
                     para.uii = ptr;
                 }
+                AddToShow("读取USER已开启");
+                timer1.Enabled = true;
                 BtReadUser.Text = "停止";
                 DemoPublic.LoopEnable = true;
                 DemoPublic.EPCThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(PublicFunction.ReadDataThread_Timer));
@@ -362,7 +362,6 @@ namespace UHF_Reader
 
             if (BtWriteData.Text == "写入USER")
             {
-                AddToShow("写入USER已开启");
                 Byte[] WritePassWord = new byte[] { 0x00, 0x00, 0x00, 0x00 };
                 byte bWordPtr = 0x00;
                 Byte[] WriteUii = new Byte[64];
@@ -408,6 +407,7 @@ namespace UHF_Reader
                     para.uii = WriteUii;
                 }
                 object obj = (object)para;
+                AddToShow("写入USER已开启");
                 timer1.Enabled = true;
                 BtWriteData.Text = "停止";
                 DemoPublic.LoopEnable = true;
@@ -503,9 +503,9 @@ namespace UHF_Reader
         private void BtSave_Click(object sender, EventArgs e)
         {
             AddToShow("");
-            // The hh format gives a 12-hour hour with no AM/PM marker, so saves made 12 hours
-            // apart can get the same name. The File.Exists branch then overwrites that file.
-            string pathStr = Application.StartupPath.Trim() + "\\Record-" + DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss") + ".txt";
+            // The HH format gives a 24-hour hour, so only saves in the same second get the same
+            // name. The File.Exists branch then overwrites that file.
+            string pathStr = Application.StartupPath.Trim() + "\\Record-" + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".txt";
             StreamWriter str;
             string strLine = "";
             if (File.Exists(pathStr))
@@ -523,10 +523,10 @@ namespace UHF_Reader
                 for (int j = 0; j < 10; j++)
                 {
                     string tempStr = DataGVTags.Rows[i].Cells[j].Value.ToString();
-                    // Cells are joined with a NUL character, not a tab or comma, so each saved
-                    // line holds 10 NUL-terminated fields. The Col_Hanzi checkbox column is never
-                    // written. A row whose cell Value is null throws here.
-                    strLine = strLine + tempStr + "\0";
+                    // Each cell is followed by a tab, so each saved line holds 10 tab-separated
+                    // fields. The Col_Hanzi checkbox column is never written. A row whose cell
+                    // Value is null throws here.
+                    strLine = strLine + tempStr + "\t";
                 }
                 str.WriteLine(strLine);
                 strLine = "";
@@ -747,11 +747,11 @@ namespace UHF_Reader
         {
             try
             {
-                if (e.RowIndex >= 0)
+                if (e.RowIndex >= 0 && e.ColumnIndex == DataGVTags.Columns["Col_Hanzi"].Index)
                 {
                     // EditedFormattedValue reflects the checkbox state right after the click,
-                    // before the edit is committed. This converts the USER cell in place, either
-                    // to Hanzi or back to hex.
+                    // before the edit is committed. A click on the 汉字 checkbox converts the USER
+                    // cell in place, either to Hanzi or back to hex.
                     if ((Boolean)DataGVTags.Rows[e.RowIndex].Cells["Col_Hanzi"].EditedFormattedValue == true) 
                     {
                         string resultstr = "";

@@ -79,7 +79,7 @@ public class MainTests : UiTest
         string[] lines = File.ReadAllLines(Assert.Single(files));
         File.Delete(files[0]);
         Assert.Equal(3, lines.Length);
-        string[] cells = lines[RowOf(Uii1)].Split('\0');
+        string[] cells = lines[RowOf(Uii1)].Split('\t');
         Assert.Equal(11, cells.Length);
         Assert.Equal(Uii1, cells[2]);
         Assert.Equal("14", cells[3]);

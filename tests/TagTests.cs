@@ -109,6 +109,9 @@ public class TagTests : UiTest
 
         Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
         Assert.Equal(Uii3, Text("TbUii"));
+        // A click on another cell's content leaves USER as it is.
+        Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(6, 0));
+        Assert.Equal("4E2D6587", Cell(0, "Col_User"));
 
         grid.Rows[0].Cells["Col_Hanzi"].Value = true;
         Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(10, 0));
