@@ -176,7 +176,7 @@ namespace UHF_Reader
 
                 if (ChkBox_withuii.Checked)
                 {
-                    string str = TbUii.Text.ToString().Trim();
+                    string str = TbUii.Text.Trim();
                     if (!DemoPublic.CheckDigit(str))
                     {
                         MessageBox.Show("UII请输入16进制的数据");
@@ -191,15 +191,13 @@ namespace UHF_Reader
                     para.withuii = false;
                     para.uii = ptr;
                 }
-                object obj = (object)para;
-
                 AddToShow("读取TID已开启");
                 timer1.Enabled = true;
                 BtReadTid.Text = "停止";
                 DemoPublic.LoopEnable = true;
                 DemoPublic.EPCThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(PublicFunction.ReadDataThread_Timer));
                 DemoPublic.EPCThread.IsBackground = true;
-                DemoPublic.EPCThread.Start(obj);
+                DemoPublic.EPCThread.Start(para);
             }
             else
             {
@@ -235,7 +233,7 @@ namespace UHF_Reader
 
                 if (ChkBox_withuii.Checked)
                 {
-                    string str = TbUii.Text.ToString().Trim();
+                    string str = TbUii.Text.Trim();
                     if (!DemoPublic.CheckDigit(str))
                     {
                         MessageBox.Show("UII请输入16进制的数据");
@@ -294,7 +292,7 @@ namespace UHF_Reader
             
             if (ChkBox_withuii.Checked)
             {
-                string str = TbUii.Text.ToString().Trim();
+                string str = TbUii.Text.Trim();
                 if (!DemoPublic.CheckDigit(str))
                 {
                     MessageBox.Show("UII请输入16进制的数据");
@@ -303,7 +301,7 @@ namespace UHF_Reader
                 DemoPublic.HexStringToBytes(str, ptrUid);
             }
 
-            string strData = TbData.Text.ToString().Trim();
+            string strData = TbData.Text.Trim();
             if (strData != "" && strData != "")
             {
                 strData = strData.Replace(" ", "");
@@ -366,7 +364,7 @@ namespace UHF_Reader
                 byte bWordPtr = 0x00;
                 Byte[] WriteUii = new Byte[64];
                 Byte[] WriteData = new Byte[256];
-                string strData = TbData.Text.ToString().Trim();
+                string strData = TbData.Text.Trim();
                 if (strData == "")
                 {
                     MessageBox.Show("请输入数据");
@@ -391,7 +389,7 @@ namespace UHF_Reader
 
                 if (ChkBox_withuii.Checked)
                 {
-                    string str = TbUii.Text.ToString().Trim();
+                    string str = TbUii.Text.Trim();
                     if (!DemoPublic.CheckDigit(str))
                     {
                         MessageBox.Show("UII请输入16进制的数据");
@@ -406,14 +404,13 @@ namespace UHF_Reader
                     para.withuii = false;
                     para.uii = WriteUii;
                 }
-                object obj = (object)para;
                 AddToShow("写入USER已开启");
                 timer1.Enabled = true;
                 BtWriteData.Text = "停止";
                 DemoPublic.LoopEnable = true;
                 DemoPublic.EPCThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(PublicFunction.WriteDataThread_Timer));
                 DemoPublic.EPCThread.IsBackground = true;
-                DemoPublic.EPCThread.Start(obj);
+                DemoPublic.EPCThread.Start(para);
             }
             else
             {
@@ -439,8 +436,7 @@ namespace UHF_Reader
                 MessageBox.Show("请先进行连接");
                 return;
             }
-            Settings Set = new Settings();
-            Set.Show();
+            new Settings().Show();
         }
 
         /// <summary>
@@ -522,11 +518,10 @@ namespace UHF_Reader
                 //保存数据
                 for (int j = 0; j < 10; j++)
                 {
-                    string tempStr = DataGVTags.Rows[i].Cells[j].Value.ToString();
                     // Each cell is followed by a tab, so each saved line holds 10 tab-separated
                     // fields. The Col_Hanzi checkbox column is never written. A row whose cell
                     // Value is null throws here.
-                    strLine = strLine + tempStr + "\t";
+                    strLine = strLine + DataGVTags.Rows[i].Cells[j].Value.ToString() + "\t";
                 }
                 str.WriteLine(strLine);
                 strLine = "";
@@ -544,10 +539,9 @@ namespace UHF_Reader
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            DemoPublic.TagThread tagThread = new DemoPublic.TagThread(DemoPublic.ShowLoop);
             // The timer already ticks on the UI thread. BeginInvoke queues ShowLoop to run after
             // the current tick instead of inside it.
-            DemoPublic.PublicDM.BeginInvoke(tagThread);
+            DemoPublic.PublicDM.BeginInvoke(new DemoPublic.TagThread(DemoPublic.ShowLoop));
         }
 
         private void ChkBox_withuii_CheckedChanged(object sender, EventArgs e)
@@ -568,7 +562,7 @@ namespace UHF_Reader
         /// </summary>
         private void TbData_TextChanged(object sender, EventArgs e)
         {
-            string str = TbData.Text.ToString().Trim().Replace(" ", "");
+            string str = TbData.Text.Trim().Replace(" ", "");
             if (RbHex.Checked)
             {
                 // Rewriting TbData.Text here raises TextChanged again. That nested pass gets the
@@ -584,7 +578,7 @@ namespace UHF_Reader
                 // In Hanzi mode every character gets a space after it, which leaves a trailing
                 // space. The stripping of spaces at the top of the handler keeps repeated passes
                 // from doubling them.
-                str = TbData.Text.ToString().Trim().Replace(" ", "");
+                str = TbData.Text.Trim().Replace(" ", "");
                 string resultStr = "";
                 for (int i = 0; i < str.Length; i++)
                 {
@@ -604,7 +598,7 @@ namespace UHF_Reader
         {
             if (RbHex.Checked)
             {
-                string text = TbData.Text.ToString().Trim().Replace(" ", "");
+                string text = TbData.Text.Trim().Replace(" ", "");
                 string resultstr = DataCheck(text);
 
                 // Pads to a whole number of 16-bit words, so the later Length / 4 in the write
@@ -635,7 +629,7 @@ namespace UHF_Reader
         {
             if (e.KeyChar == (char)(Keys.Back)) //监听删除键
             {
-                string text = TbData.Text.ToString();
+                string text = TbData.Text;
                 int length = text.Length;
                 // After TextChanged, grouped text ends in a space. Without removing it here,
                 // Backspace would only delete the separator and the grouping would put it right
@@ -713,7 +707,7 @@ namespace UHF_Reader
                 {
                     // Clicking a row copies its UII into the target field. An exception from an
                     // empty cell is swallowed.
-                    TbUii.Text = (string)DataGVTags.Rows[e.RowIndex].Cells["Col_Uii"].Value.ToString();
+                    TbUii.Text = DataGVTags.Rows[e.RowIndex].Cells["Col_Uii"].Value.ToString();
                 }
             }
             catch (Exception)
@@ -725,11 +719,10 @@ namespace UHF_Reader
         {
             if (RbHanzi.Checked)
             {
-                string str = TbData.Text.ToString().Trim().Replace(" ", "");
+                string str = TbData.Text.Trim().Replace(" ", "");
                 // Switching to Hanzi mode reads the current text as Unicode hex. Switching back to
                 // hex re-encodes it.
-                string resultstr = DemoPublic.UnicodeHexStringToHanzi(str);
-                TbData.Text = resultstr;
+                TbData.Text = DemoPublic.UnicodeHexStringToHanzi(str);
             }
         }
 
@@ -737,9 +730,8 @@ namespace UHF_Reader
         {
             if (RbHex.Checked)
             {
-                string str = TbData.Text.ToString().Trim().Replace(" ", "");
-                string resultstr = DemoPublic.HanziToUnicodeHexString(str);
-                TbData.Text = resultstr;
+                string str = TbData.Text.Trim().Replace(" ", "");
+                TbData.Text = DemoPublic.HanziToUnicodeHexString(str);
             }
         }
 
@@ -754,22 +746,18 @@ namespace UHF_Reader
                     // cell in place, either to Hanzi or back to hex.
                     if ((Boolean)DataGVTags.Rows[e.RowIndex].Cells["Col_Hanzi"].EditedFormattedValue == true) 
                     {
-                        string resultstr = "";
-                        string str = (string)DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value.ToString().Trim();
+                        string str = DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value.ToString().Trim();
                         if (str != "")
                         {
-                            resultstr = DemoPublic.UnicodeHexStringToHanzi(str);
-                            DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value = resultstr;
+                            DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value = DemoPublic.UnicodeHexStringToHanzi(str);
                         }
                     }
                     else
                     {
-                        string resultstr = "";
-                        string str = (string)DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value.ToString().Trim();
+                        string str = DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value.ToString().Trim();
                         if (str != "")
                         {
-                            resultstr = DemoPublic.HanziToUnicodeHexString(str);
-                            DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value = resultstr;
+                            DataGVTags.Rows[e.RowIndex].Cells["Col_User"].Value = DemoPublic.HanziToUnicodeHexString(str);
                         }
                     }
                 }
