@@ -282,13 +282,13 @@ namespace UHF_Reader
             }
 
             Byte[] WritePassWord = new byte[] { 0x00, 0x00, 0x00, 0x00 };
-            byte[] ptrUid = new byte[64];
+            byte[] ptrUii = new byte[64];
             Byte[] AdrTID = new Byte[1];
             Byte[] LenTID = new Byte[1];
             Byte[] LenUII = new Byte[1];
             Byte[] Data = new Byte[256];
 
-            byte WordPtr = 0;
+            byte WordCnt = 0;
             
             if (ChkBox_withuii.Checked)
             {
@@ -298,7 +298,7 @@ namespace UHF_Reader
                     MessageBox.Show("UII请输入16进制的数据");
                     return;
                 }
-                DemoPublic.HexStringToBytes(str, ptrUid);
+                DemoPublic.HexStringToBytes(str, ptrUii);
             }
 
             string strData = TbData.Text.Trim();
@@ -314,12 +314,12 @@ namespace UHF_Reader
                 // "1234ABCD" has 8 characters, so the count is 2. The integer division drops a
                 // trailing partial word, which is why TbData_Leave pads the text to a multiple of
                 // 4 first. A text of 1024 or more characters wraps past 255 when cast to byte.
-                WordPtr = (byte)(strData.Length / 4);
+                WordCnt = (byte)(strData.Length / 4);
                 DemoPublic.HexStringToBytes(strData, Data);
 
                 if (ChkBox_withuii.Checked)
                 {
-                    if (PublicFunction.WriteEPC(WritePassWord, WordPtr, ptrUid, Data, LenTID, LenUII))
+                    if (PublicFunction.WriteEPC(WritePassWord, WordCnt, ptrUii, Data, LenTID, LenUII))
                     {
                         AddToShow("指定标签写入EPC成功");
                     }
@@ -330,7 +330,7 @@ namespace UHF_Reader
                 }
                 else
                 {
-                    if (PublicFunction.WriteEPCSingle(WritePassWord, WordPtr, ptrUid, AdrTID, Data, LenTID, LenUII))
+                    if (PublicFunction.WriteEPCSingle(WritePassWord, WordCnt, ptrUii, AdrTID, Data, LenTID, LenUII))
                     {
                         AddToShow("不指定标签写入EPC成功");
                     }
@@ -361,7 +361,7 @@ namespace UHF_Reader
             if (BtWriteData.Text == "写入USER")
             {
                 Byte[] WritePassWord = new byte[] { 0x00, 0x00, 0x00, 0x00 };
-                byte bWordPtr = 0x00;
+                byte bWordCnt = 0x00;
                 Byte[] WriteUii = new Byte[64];
                 Byte[] WriteData = new Byte[256];
                 string strData = TbData.Text.Trim();
@@ -378,13 +378,13 @@ namespace UHF_Reader
 
                 // The same four-hex-digits-per-word count as in the EPC write. It is passed as
                 // para.len. For example, 12 hex characters give 3 words.
-                bWordPtr = (byte)(strData.Length / 4);
+                bWordCnt = (byte)(strData.Length / 4);
                 DemoPublic.HexStringToBytes(strData, WriteData);
 
                 DemoPublic.Para para = new DemoPublic.Para();
                 para.pwd = WritePassWord;
                 para.uii = WriteUii;
-                para.len = bWordPtr;
+                para.len = bWordCnt;
                 para.writedata = WriteData;
 
                 if (ChkBox_withuii.Checked)
@@ -454,12 +454,12 @@ namespace UHF_Reader
             // is shown.
             AddToShow("");
             string strCon = "";
-            byte[] version = new byte[6];
+            byte[] serial = new byte[6];
             byte[] verInfo = new byte[3];
 
-            if (PublicFunction.GetVersion(version, verInfo))
+            if (PublicFunction.GetVersion(serial, verInfo))
             {
-                strCon += "硬件序列号："+ DemoPublic.BytesToHexString (version, 6) + "\n";
+                strCon += "硬件序列号："+ DemoPublic.BytesToHexString (serial, 6) + "\n";
                 // The three version bytes print as decimal values, joined by dots.
                 strCon += "软件版本号：" + verInfo[0] + "." + verInfo[1] + "." + verInfo[2] + "\n";
             }
@@ -502,15 +502,15 @@ namespace UHF_Reader
             // The HH format gives a 24-hour hour, so only saves in the same second get the same
             // name. The File.Exists branch then overwrites that file.
             string pathStr = Application.StartupPath.Trim() + "\\Record-" + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".txt";
-            StreamWriter str;
+            StreamWriter writer;
             string strLine = "";
             if (File.Exists(pathStr))
             {
-                str = new StreamWriter(pathStr);
+                writer = new StreamWriter(pathStr);
             }
             else
             {
-                str = File.CreateText(pathStr);
+                writer = File.CreateText(pathStr);
             }
 
             for (int i = 0; i < DataGVTags.Rows.Count; i++)
@@ -523,11 +523,11 @@ namespace UHF_Reader
                     // Value is null throws here.
                     strLine = strLine + DataGVTags.Rows[i].Cells[j].Value.ToString() + "\t";
                 }
-                str.WriteLine(strLine);
+                writer.WriteLine(strLine);
                 strLine = "";
             }
-            str.Flush();
-            str.Close();
+            writer.Flush();
+            writer.Close();
             System.Diagnostics.Process.Start("notepad.exe", "\"" + pathStr + "\"");
         }
         #endregion
